@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class NewBehaviourScript : MonoBehaviour {
+
+	void Start () {
+    }
+	
+	void Update () {
+	
+	}
+}
