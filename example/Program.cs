@@ -148,11 +148,11 @@ public static class Game
         game.themes = Themes(3);
         game.pool = Make("Pool", 0, 0);
         for (int i = 0; i < 100; i++)
-            Coal(game.pool, (i % 7 - 3) * 0.1f, 4 + i * 0.05f);
+            Coal(game.pool, (i % 7 - 3) * 0.1f, 11 + i * 0.05f);
         GameObject upgraded = Make("UpgradedCoals", 0, 0);
         game.upgradedCoals = new GameObject[25];
         for (int i = 0; i < 25; i++)
-            game.upgradedCoals[i] = Coal(upgraded, (i % 7 - 3) * 0.1f, 9 + i * 0.05f);
+            game.upgradedCoals[i] = Coal(upgraded, (i % 7 - 3) * 0.1f, 16 + i * 0.05f);
         upgraded.SetActive(false);
 
         game.uiHUD = Make("HUD", 0, 0);
@@ -173,5 +173,57 @@ public static class Game
         Button("Menu", control, "Menu", game.gameOverMenu);
         Button("Restart", control, "Restart", game.gameOverMenu);
         game.gameOverMenu.SetActive(false);
+
+        GameObject flaps = Make("Flaps", 0, 0);
+        OpenFlaps openFlaps = flaps.AddComponent<OpenFlaps>();
+        openFlaps.LeftFlap = Make("LeftFlap", -0.5f, 10.5f, flaps);
+        Box(openFlaps.LeftFlap, 1, 0.5f, false);
+        openFlaps.RightFlap = Make("RightFlap", 0.5f, 10.5f, flaps);
+        Box(openFlaps.RightFlap, 1, 0.5f, false);
+        GameObject hopper = Zone("Hopper", 11.1f, 0.6f);
+        hopper.AddComponent<RockSound>().clip = new AudioClip[] { new AudioClip() };
+        SortingLayer layer = hopper.AddComponent<SortingLayer>();
+        hopper.AddComponent<SpriteRenderer>();
+        layer.layerName = "Hopper";
+        layer.layerId = 1;
+        Zone("DropSound", 9, 0.4f).AddComponent<PlaySound>();
+        Zone("SlowDown", 9.5f, 0.5f).AddComponent<SlowDown>().forUpgrades = true;
+        Zone("HopperSlowDown", 13, 0.5f).AddComponent<SlowDown>().y = -1;
+        Box(Make("BallCatch", 0, -6), 60, 1, true).gameObject.AddComponent<BallCatch>();
+        Box(Make("BallDestroy", 0, -8), 80, 1, true).gameObject.AddComponent<BallDestroy>();
+        Train<TrainController>("Train1", 1, 3, 5).useUpperTrack = true;
+        Train<TrainController>("Train2", 1, 3, 5);
+        Train<SuperTrain>("SuperTrain", 20);
+    }
+
+    static GameObject Zone(string name, float y, float height)
+    {
+        GameObject zone = Make(name, 0, y);
+        Box(zone, 2, height, true);
+        zone.AddComponent<AudioSource>().clip = new AudioClip();
+        return zone;
+    }
+
+    static T Train<T>(string name, params int[] amounts) where T : TrainController, new()
+    {
+        GameObject obj = Make(name, 0, 0);
+        obj.tag = "Train";
+        obj.AddComponent<Rigidbody2D>().gravityScale = 0;
+        obj.AddComponent<AudioSource>();
+        T train = obj.AddComponent<T>();
+        train.m_AudioClip = new AudioClip[] { new AudioClip(), new AudioClip() };
+        train.trainSprites = new SpriteRenderer[] { obj.AddComponent<SpriteRenderer>() };
+        foreach (int amount in amounts)
+        {
+            GameObject cart = Make("Cart" + amount, 1.8f * obj.transform.childCount + 1.8f, 0, obj);
+            Box(cart, 1.6f, 1, true);
+            cart.AddComponent<AudioSource>().clip = new AudioClip();
+            cart.AddComponent<TextMesh>();
+            cart.AddComponent<MultipScoreGui>().cartNumb = amount == 20 ? 4 : amount / 2 + 1;
+            ScoreTrigger score = cart.AddComponent<ScoreTrigger>();
+            score.amount = amount;
+            score.trainController = train;
+        }
+        return train;
     }
 }

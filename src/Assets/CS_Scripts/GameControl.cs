@@ -32,6 +32,7 @@ public class GameControl : MonoBehaviour
         Time.timeScale = 1;
         mainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
         MULTIPLIER = PlayerPrefs.GetInt("MULTIPLIER", 1);
+        BESTSCORE = PlayerPrefs.GetInt("BEST");
         Score = 0;
         COUNT = 100;
 
