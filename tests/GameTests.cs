@@ -28,6 +28,15 @@ public class GameTests
         return Game.Find(train).GetComponent<Rigidbody2D>();
     }
 
+    static void GameOver(int score)
+    {
+        Play().Score = score;
+        Park("Train1", 20);
+        Park("Train2", 20);
+        Game.Command("open");
+        Game.Command("wait 8");
+    }
+
     static bool Playing(string name)
     {
         return Game.Find(name).GetComponent<AudioSource>().isPlaying;
@@ -80,22 +89,14 @@ public class GameTests
     public void GameOverPaysGoldAndKeepsTheBestScoreAcrossRuns()
     {
         PlayerPrefs.SetInt("GOLD", 50);
-        Play().Score = 1234;
-        Park("Train1", 20);
-        Park("Train2", 20);
-        Game.Command("open");
-        Game.Command("wait 8");
+        GameOver(1234);
         Assert.Contains("buttons: Menu Restart\nScoreValue: 1234\nBestScoreValue: 1234\nRoundGold: 123\nTotalGold: 173", Game.Screen());
         Game.Command("click Restart");
         Game.Command("wait 1");
         Assert.Contains("CoalAmount: 100", Game.Screen());
         Game.Start(prefs);
         GameControl.BESTSCORE = 0;
-        Play().Score = 20;
-        Park("Train1", 20);
-        Park("Train2", 20);
-        Game.Command("open");
-        Game.Command("wait 8");
+        GameOver(20);
         Assert.Contains("BestScoreValue: 1234\nRoundGold: 2\nTotalGold: 175", Game.Screen());
         Game.Command("click Menu");
         Assert.Contains("buttons: Play", Game.Screen());
