@@ -14,6 +14,7 @@ public static class Game
         Application.hasQuit = false;
         Application.LoadLevel(0);
         Engine.Frame();
+        Engine.Frame();
     }
 
     public static GameObject Find(string name)
@@ -127,6 +128,15 @@ public static class Game
         GameObject menu = Make("MainMenu", 0, 0);
         MainMenuController controller = menu.AddComponent<MainMenuController>();
         Button("Play", menu, "LoadGame");
+        controller.SoundOnSprite = Button("SoundOn", menu, "SoundOff");
+        controller.SoundOffSprite = Button("SoundOff", menu, "SoundOn");
+        Button("Rate", menu, "LoadWeb", null, "https://play.google.com/store/apps/details?id=com.bridemex.coals100");
+        Button("MoreGames", menu, "LoadWeb", null, "https://play.google.com/store/search?q=RALLATOR%20Games&c=apps");
+        menu.AddComponent<ThemeCycle>().themes = Themes(3);
+        GameObject upgrades = Make("Upgrades", 0, 0);
+        upgrades.AddComponent<UpgradeController>();
+        foreach (string upgrade in new string[] { "COAL", "POINT", "DROP", "CHANCE" })
+            Button("Upgrade" + upgrade[0] + upgrade.Substring(1).ToLower(), upgrades, "BuyUpgrade", null, upgrade);
     }
 
     static GameObject Coal(GameObject parent, float x, float y)

@@ -147,4 +147,74 @@ public class GameTests
         }
         Assert.Equal((true, true, true, true), (rock, drop, cart, whistle));
     }
+
+    [Fact]
+    public void SoundSettingIsShownToggledAndKeptAcrossRuns()
+    {
+        Game.Command("click SoundOn");
+        Assert.Contains("Play SoundOff Rate", Game.Screen());
+        Game.Start(prefs);
+        Assert.Contains("Play SoundOff Rate", Game.Screen());
+        AudioListener.volume = 1;
+        Play();
+        Assert.Equal(0, AudioListener.volume);
+    }
+
+    [Fact]
+    public void LinksOpenAndEscapeQuits()
+    {
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        Game.Command("click Rate");
+        Game.Command("click MoreGames");
+        Game.Command("escape");
+        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.bridemex.coals100\nOpenURL https://play.google.com/store/search?q=RALLATOR%20Games&c=apps\nQuit", output.ToString());
+        Assert.True(Application.hasQuit);
+    }
+
+    [Fact]
+    public void ThemesTakeTurnsEveryTenSeconds()
+    {
+        string shown = "";
+        for (int i = 0; i < 3; i++)
+        {
+            Game.Command("wait " + (i == 0 ? 5 : 10));
+            foreach (string theme in new string[] { "Theme1", "Theme2", "Theme3" })
+                if (Game.Find(theme) != null)
+                    shown += theme;
+        }
+        Assert.Equal(18, shown.Length);
+        Assert.Contains("Theme1", shown);
+        Assert.Contains("Theme2", shown);
+        Assert.Contains("Theme3", shown);
+    }
+
+    [Fact]
+    public void UpgradesShowInTheNextGame()
+    {
+        PlayerPrefs.SetInt("GOLD", 1000);
+        foreach (string upgrade in new string[] { "Coal", "Point", "Drop", "Chance" })
+            Game.Command("click Upgrade" + upgrade);
+        Play();
+        SuperTrain.CHANCE = 20;
+        Assert.Contains("CoalAmount: 105", Game.Screen());
+        Assert.Contains("Cart20: 40", Game.Screen());
+        Assert.Equal(-3, SlowDown.DROP_SPEED);
+        Assert.Equal(600, PlayerPrefs.GetInt("GOLD"));
+    }
+
+    [Fact]
+    public void PurchaseNeedsTheGoldStopsAtTheTopStepAndActsOncePerDelay()
+    {
+        PlayerPrefs.SetInt("GOLD", 350);
+        PlayerPrefs.SetInt("CHANCE_UPGRADE_STEP", 2);
+        Game.Command("click UpgradeChance");
+        Game.Command("click UpgradeDrop");
+        Game.Command("click UpgradeDrop");
+        Assert.Equal((250, 1, 2), (PlayerPrefs.GetInt("GOLD"), UpgradeController.DROP_UPGRADE_STEP, UpgradeController.CHANCE_UPGRADE_STEP));
+        Game.Find("UpgradeDrop").GetComponent<ButtonController>().noDelay = true;
+        Game.Command("click UpgradeDrop");
+        Game.Command("click UpgradeDrop");
+        Assert.Equal((50, 2), (PlayerPrefs.GetInt("GOLD"), UpgradeController.DROP_UPGRADE_STEP));
+    }
 }

@@ -11,6 +11,7 @@ public class MainMenuController : MonoBehaviour
 
     void Start()
     {
+        checkSound();
     }
 
     void checkSound()
