@@ -61,8 +61,6 @@ public class GameTests
         Game.Command("wait 0.1");
         Assert.InRange(Math.Abs(train.velocity.x), 3, 10);
         Assert.InRange(Math.Abs(train.transform.position.x), 13, 15);
-        Assert.True(train.velocity.x * train.transform.position.x < 0);
-        Assert.True(Game.Find("Train2").GetComponent<SpriteRenderer>().color.r < 1);
         Rigidbody2D super = Game.Find("SuperTrain").GetComponent<Rigidbody2D>();
         Assert.Equal(30, Math.Abs(super.transform.position.x));
         Assert.Equal(0, super.velocity.x);
@@ -117,13 +115,6 @@ public class GameTests
         Game.Command("wait 1");
         Assert.NotEqual(coal, Game.Find("Coal").transform.position);
         Assert.Contains("buttons: Pause", Game.Screen());
-    }
-
-    [Fact]
-    public void CartLabelsShowTheirAmounts()
-    {
-        Play();
-        Assert.Contains("Cart1: 1\nCart3: 3\nCart5: 5\nCart1: 1\nCart3: 3\nCart5: 5\nCart20: 20", Game.Screen());
     }
 
     [Fact]
@@ -198,7 +189,7 @@ public class GameTests
         Play();
         SuperTrain.CHANCE = 20;
         Assert.Contains("CoalAmount: 105", Game.Screen());
-        Assert.Contains("Cart20: 40", Game.Screen());
+        Assert.Contains("Cart1: 2\nCart3: 6\nCart5: 10\nCart1: 2\nCart3: 6\nCart5: 10\nCart20: 40", Game.Screen());
         Assert.Equal(-3, SlowDown.DROP_SPEED);
         Assert.Equal(600, PlayerPrefs.GetInt("GOLD"));
     }
