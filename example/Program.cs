@@ -38,6 +38,7 @@ public static class Game
             Input.held.Add(KeyCode.Escape);
         Engine.Frame();
         Input.held.Clear();
+        Engine.Frame();
     }
 
     public static string Screen()
@@ -137,6 +138,10 @@ public static class Game
         upgrades.AddComponent<UpgradeController>();
         foreach (string upgrade in new string[] { "COAL", "POINT", "DROP", "CHANCE" })
             Button("Upgrade" + upgrade[0] + upgrade.Substring(1).ToLower(), upgrades, "BuyUpgrade", null, upgrade);
+        GameObject google = Make("GooglePlay", 0, 0);
+        google.AddComponent<GooglePlayController>().GoogleSignIn = Button("SignIn", google, "GooglePlaySignIn");
+        Button("Leaderboard", google, "LoadHighscore");
+        Button("Achievements", google, "LoadAchievements");
     }
 
     static GameObject Coal(GameObject parent, float x, float y)
@@ -183,6 +188,7 @@ public static class Game
         Button("Menu", control, "Menu", game.gameOverMenu);
         Button("Restart", control, "Restart", game.gameOverMenu);
         game.gameOverMenu.SetActive(false);
+        control.AddComponent<AdController>().gameoverMenu = game.gameOverMenu;
 
         GameObject flaps = Make("Flaps", 0, 0);
         OpenFlaps openFlaps = flaps.AddComponent<OpenFlaps>();

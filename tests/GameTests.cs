@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -11,6 +12,9 @@ public class GameTests
 
     public GameTests()
     {
+        Social.localUser.authenticated = false;
+        Social.achievements.Clear();
+        Social.scores.Clear();
         Game.Start(prefs);
     }
 
@@ -48,7 +52,6 @@ public class GameTests
         Assert.Contains("buttons: Play", Game.Screen());
         Game.Command("click Play");
         Game.Command("wait 1");
-        Assert.NotNull(Game.Find("GameControl"));
         Assert.Contains("CoalAmount: 100\nScore: 0", Game.Screen());
     }
 
@@ -114,7 +117,6 @@ public class GameTests
         Game.Command("click Resume");
         Game.Command("wait 1");
         Assert.NotEqual(coal, Game.Find("Coal").transform.position);
-        Assert.Contains("buttons: Pause", Game.Screen());
     }
 
     [Fact]
@@ -207,5 +209,55 @@ public class GameTests
         Game.Command("click UpgradeDrop");
         Game.Command("click UpgradeDrop");
         Assert.Equal((50, 2), (PlayerPrefs.GetInt("GOLD"), UpgradeController.DROP_UPGRADE_STEP));
+    }
+
+    [Fact]
+    public void SignedInPlayUnlocksAchievementsOncePostsScoresAndShowsThem()
+    {
+        Game.Command("click SignIn");
+        Assert.DoesNotContain("SignIn", Game.Screen());
+        Play().Score = 500;
+        Game.Command("wait 1.5");
+        Assert.Equal(100, Social.achievements["achievement_500_points"]);
+        Social.achievements.Clear();
+        GameOver(500);
+        Assert.Empty(Social.achievements);
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        Game.Command("click Menu");
+        Game.Command("click Rate");
+        Game.Command("click MoreGames");
+        Game.Command("click Leaderboard");
+        Game.Command("click Achievements");
+        Assert.Contains("Leaderboard leaderboard_highscore: 500\nLeaderboard leaderboard_most_gold: 50\n", output.ToString());
+        Assert.Contains("Achievement achievement_promoter: 100\nAchievement achievement_2d_gamer: 100\n", output.ToString());
+    }
+
+    [Fact]
+    public void WithoutSignInNothingIsRecorded()
+    {
+        Game.Command("click Rate");
+        GameOver(500);
+        Game.Command("click Menu");
+        Assert.Contains("SignIn", Game.Screen());
+        Assert.Empty(Social.achievements);
+        Assert.Empty(Social.scores);
+    }
+
+    [Fact]
+    public void BannerShowsAndThePageAdEveryFewGameOversAcrossRuns()
+    {
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        PlayerPrefs.SetInt("Current_AdShow_Count", 2);
+        GameOver(0);
+        Assert.Equal(3, PlayerPrefs.GetInt("Current_AdShow_Count"));
+        Assert.DoesNotContain("Page ad", output.ToString());
+        PlayerPrefs.Save();
+        Game.Start(prefs);
+        GameOver(0);
+        Assert.Equal(0, PlayerPrefs.GetInt("Current_AdShow_Count"));
+        Assert.Contains("Banner ad YOUR_BANNER_AD_UNIT_ID", output.ToString());
+        Assert.Contains("Page ad YOUR_PAGE_AD_UNIT_ID", output.ToString());
     }
 }

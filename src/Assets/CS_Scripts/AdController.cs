@@ -1,6 +1,7 @@
 using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Ads;
 
 public class AdController : MonoBehaviour
 {
@@ -9,17 +10,25 @@ public class AdController : MonoBehaviour
     public int adShowCount = 3;
     private int currentAdShowCount;
     private bool interstatialCanPlay;
+    private PageAd pageAd;
 
     void Start()
     {
+        currentAdShowCount = PlayerPrefs.GetInt("Current_AdShow_Count");
+        SetupAds();
+        StartCoroutine(CheckForGameover());
     }
 
     void SetupAds()
     {
+        new BannerAd(Constants.BANNER_ID).Show();
+        LoadAd();
     }
 
     void LoadAd()
     {
+        pageAd = new PageAd(Constants.PAGE_ID);
+        pageAd.Load(() => interstatialCanPlay = true);
     }
 
 
@@ -56,5 +65,14 @@ public class AdController : MonoBehaviour
 
     void TryShowInterstatialAd()
     {
+        if (interstatialCanPlay && ReadyForAd())
+        {
+            pageAd.Show();
+            interstatialCanPlay = false;
+            currentAdShowCount = 0;
+            PlayerPrefs.SetInt("Current_AdShow_Count", currentAdShowCount);
+            PlayerPrefs.Save();
+            LoadAd();
+        }
     }
 }

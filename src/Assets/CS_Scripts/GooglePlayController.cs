@@ -15,6 +15,7 @@ public class GooglePlayController : MonoBehaviour
 
     void Start()
     {
+        GoogleSignIn.SetActive(!Social.localUser.authenticated);
     }
 
     void ActionPlayerDisconnected()
@@ -23,18 +24,32 @@ public class GooglePlayController : MonoBehaviour
 
     public void GooglePlaySignIn()
     {
+        Social.localUser.Authenticate((bool success) =>
+        {
+            if (success)
+                GoogleSignIn.SetActive(false);
+        });
     }
 
     public void LoadHighscore()
     {
+        Social.ShowLeaderboardUI();
     }
 
     public void LoadAchievements()
     {
+        Social.ShowAchievementsUI();
     }
 
     public static void UnlockAchievement(string achId)
     {
+        if (mUnlockedAchievements.ContainsKey(achId))
+            return;
+        Social.ReportProgress(achId, 100, (bool success) =>
+        {
+            if (success)
+                mUnlockedAchievements[achId] = true;
+        });
     }
 
     public static void IncrementAchievement(string achID)
@@ -44,6 +59,7 @@ public class GooglePlayController : MonoBehaviour
 
     public static void PostToLeaderboard(int score, string id)
     {
+        Social.ReportScore(score, id, (bool success) => { });
     }
 
     void OnDestroy()
