@@ -54,6 +54,6 @@ public class ButtonController : MonoBehaviour
 
         spriteR.color = new Color(spriteR.color.r, spriteR.color.g, spriteR.color.b, 1);
         yield return new WaitForSeconds(1f);
-        Clicked = false; ;
+        Clicked = false;
     }
 }
