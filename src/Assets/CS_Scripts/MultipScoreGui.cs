@@ -7,7 +7,7 @@ public class MultipScoreGui : MonoBehaviour
 
     void Start()
     {
-        tM = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+        tM = gameObject.GetComponent<TextMesh>();
         run();
     }
 
