@@ -26,8 +26,8 @@ public class HudUpdater : MonoBehaviour
             if (gameController.GameOver)
                 yield break;
             GameControl.COUNT = pool.transform.childCount;
-            coalAmountValue.GetComponent<Text>().text = GameControl.COUNT.ToString();
-            scoreValue.GetComponent<Text>().text = gameController.Score.ToString();
+            coalAmountValue.text = GameControl.COUNT.ToString();
+            scoreValue.text = gameController.Score.ToString();
             yield return new WaitForSeconds(0.1f);
         }
     }
