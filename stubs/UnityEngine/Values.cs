@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: values, time, input, settings, audio, renderers and UI text, held plainly.
+// Stand-in for the Unity engine: values, time, input, settings, audio, renderers and text meshes, held plainly.
 using System;
 using System.Collections.Generic;
 using System.IO;
